@@ -80,7 +80,7 @@ namespace ColorCols
             this.lblInfPontos.Cursor = System.Windows.Forms.Cursors.Default;
             this.lblInfPontos.Font = new System.Drawing.Font("Verdana", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblInfPontos.ForeColor = System.Drawing.Color.Black;
-            this.lblInfPontos.Location = new System.Drawing.Point(370, 151);
+            this.lblInfPontos.Location = new System.Drawing.Point(370, 101);
             this.lblInfPontos.Name = "lblInfPontos";
             this.lblInfPontos.Size = new System.Drawing.Size(90, 17);
             this.lblInfPontos.TabIndex = 3;
@@ -93,7 +93,7 @@ namespace ColorCols
             this.lblInfNivel.Cursor = System.Windows.Forms.Cursors.Default;
             this.lblInfNivel.Font = new System.Drawing.Font("Verdana", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblInfNivel.ForeColor = System.Drawing.Color.Black;
-            this.lblInfNivel.Location = new System.Drawing.Point(370, 101);
+            this.lblInfNivel.Location = new System.Drawing.Point(370, 151);
             this.lblInfNivel.Name = "lblInfNivel";
             this.lblInfNivel.Size = new System.Drawing.Size(45, 17);
             this.lblInfNivel.TabIndex = 4;

@@ -86,6 +86,7 @@ namespace ColorCols
             this.Controls.Add(this.label3);
             this.Controls.Add(this.lstRanking);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.KeyPreview = true;
             this.Name = "frmRanking";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Ranking";
