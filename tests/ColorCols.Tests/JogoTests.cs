@@ -49,11 +49,10 @@ namespace ColorCols.Tests
 
                 Cores(jogo, CorPeca.Amarela, CorPeca.Azul, CorPeca.Laranja);
                 List<PictureBox> imagens = Campo<List<PictureBox>>(jogo, "peca");
-                Image imagemMeio = imagens[1].BackgroundImage;
+                Image[] antes = imagens.Select(imagem => imagem.BackgroundImage).ToArray();
                 Tecla(jogo, Keys.Up);
-                Assert.Equal(CorPeca.Azul, Peca(jogo)[0].CorDaPeca);
-                Assert.Equal(CorPeca.Amarela, Peca(jogo)[2].CorDaPeca);
-                Assert.Same(imagemMeio, imagens[0].BackgroundImage);
+                Assert.Equal(new[] { CorPeca.Azul, CorPeca.Laranja, CorPeca.Amarela }, Peca(jogo).Select(bola => bola.CorDaPeca).ToArray());
+                Assert.Equal(new[] { antes[1], antes[2], antes[0] }, imagens.Select(imagem => imagem.BackgroundImage).ToArray());
 
                 Tecla(jogo, Keys.Down);
                 Assert.Equal(new Point(11, 3), Peca(jogo)[2].Posicao);
