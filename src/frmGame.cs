@@ -145,6 +145,7 @@ namespace ColorCols
         {
             // Also called on restart, so every per-game value is reset here.
             this.lblGameOver.Visible = false;
+            this.lblGameOver.Text = "GAME\r\nOVER";
             incrementoTimer = 2000;
             // The start interval is 2000 ms. The first score sets the interval from the level
             // list.
