@@ -226,6 +226,7 @@ namespace ColorCols.Tests
                 Tecla(jogo, Keys.Space);
                 Chama(jogo, "PontuaJogador", 40);
                 Assert.Equal(6, Bolas(jogo));
+                Tecla(jogo, Keys.P);
 
                 Chama(jogo, "itemMenuReiniciar_Click", jogo, EventArgs.Empty);
 
@@ -234,6 +235,8 @@ namespace ColorCols.Tests
                 Assert.Equal("0", Campo<Label>(jogo, "lblPontos").Text);
                 Assert.Equal(0, Campo<int>(jogo, "pontuacao"));
                 Assert.Equal(new Point(4, 0), Peca(jogo)[0].Posicao);
+                Assert.True(Campo<Timer>(jogo, "tmJogo").Enabled);
+                Assert.Equal("GAME\r\nOVER", Campo<Label>(jogo, "lblGameOver").Text);
             }
         }
 
