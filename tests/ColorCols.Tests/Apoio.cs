@@ -78,6 +78,19 @@ namespace ColorCols.Tests
             return bolas;
         }
 
+        /// <summary>
+        /// Linhas "nome pontos" da lista da janela de ranking
+        /// </summary>
+        public static List<string> Lista(Form ranking)
+        {
+            List<string> lista = new List<string>();
+            foreach (ListViewItem item in Campo<ListView>(ranking, "lstRanking").Items)
+            {
+                lista.Add(item.Text + " " + item.SubItems[1].Text);
+            }
+            return lista;
+        }
+
         public static string ArquivoRanking
         {
             get { return Application.StartupPath.Replace("bin\\Debug", "") + "\\Ranking.xml"; }

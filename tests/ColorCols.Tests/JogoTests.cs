@@ -190,16 +190,13 @@ namespace ColorCols.Tests
         public void GameOverPedeONomeEGravaNoRanking()
         {
             File.Delete(ArquivoRanking);
-            List<string> lista = new List<string>();
+            List<string> lista = null;
             using (frmGame jogo = NovoJogo())
             using (Dialogos dialogos = new Dialogos(
                 Dialogos.Responde(DialogResult.OK, "Ana"),
                 ranking =>
                 {
-                    foreach (ListViewItem item in Campo<ListView>(ranking, "lstRanking").Items)
-                    {
-                        lista.Add(item.Text + " " + item.SubItems[1].Text);
-                    }
+                    lista = Lista(ranking);
                     ranking.Close();
                 }))
             {

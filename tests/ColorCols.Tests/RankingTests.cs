@@ -12,16 +12,6 @@ namespace ColorCols.Tests
 {
     public class RankingTests
     {
-        static List<string> Lista(Form ranking)
-        {
-            List<string> lista = new List<string>();
-            foreach (ListViewItem item in Campo<ListView>(ranking, "lstRanking").Items)
-            {
-                lista.Add(item.Text + " " + item.SubItems[1].Text);
-            }
-            return lista;
-        }
-
         [Fact]
         public void JanelaListaDoMaiorParaOMenorEFechaComEsc()
         {
