@@ -39,7 +39,8 @@ namespace ColorCols
 
         /// <summary>
         /// Only a counter that gives each ball control a distinct name. Controls.Find looks balls
-        /// up by this name, so names must not repeat within a game.
+        /// up by this name, so names must not repeat; a restart keeps counting, since the new
+        /// game starts with the old preview.
         /// </summary>
         private int qtdPecas = 0; //apenas para controle do nome do control
         private bool JogoAndamento = false;
@@ -173,8 +174,6 @@ namespace ColorCols
                     i = 0; 
                 }
             }
-
-            qtdPecas = 0;
 
             for(int x = 0; x < qtdColunas; x++)
             {

@@ -234,6 +234,27 @@ namespace ColorCols.Tests
                 Assert.Equal(new Point(4, 0), Peca(jogo)[0].Posicao);
                 Assert.True(Campo<Timer>(jogo, "tmJogo").Enabled);
                 Assert.Equal("GAME\r\nOVER", Campo<Label>(jogo, "lblGameOver").Text);
+
+                // The new game starts with the old preview: later pieces must not take its names.
+                List<PictureBox> primeira = Campo<List<PictureBox>>(jogo, "peca");
+                Cores(jogo, CorPeca.Azul, CorPeca.Azul, CorPeca.Verde);
+                Tecla(jogo, Keys.Left, 4);
+                Tecla(jogo, Keys.Space);
+                foreach (int coluna in new[] { 11, 9 })
+                {
+                    Cores(jogo, CorPeca.Roxa, CorPeca.Laranja, CorPeca.Roxa);
+                    Tecla(jogo, Keys.Right, coluna - 4);
+                    Tecla(jogo, Keys.Space);
+                }
+                List<PictureBox> verde = Campo<List<PictureBox>>(jogo, "peca");
+                Cores(jogo, CorPeca.Verde, CorPeca.Verde, CorPeca.Verde);
+                Tecla(jogo, Keys.Left, 3);
+                Tecla(jogo, Keys.Space);
+
+                Assert.Equal("3", Campo<Label>(jogo, "lblPontos").Text);
+                Control.ControlCollection controles = Campo<Panel>(jogo, "pnlJogo").Controls;
+                Assert.All(verde, bola => Assert.False(controles.Contains(bola)));
+                Assert.All(primeira, bola => Assert.True(controles.Contains(bola) && bola.Left == 0));
             }
         }
 
