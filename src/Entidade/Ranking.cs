@@ -54,9 +54,10 @@ namespace ColorCols.Entidade {
                 this.Serializa(objetoIncial);
             }
 
-            StreamReader reader = new StreamReader(caminho);
-            objeto = (Ranking.Items)ser.Deserialize(reader);
-            reader.Close();
+            using (StreamReader reader = new StreamReader(caminho))
+            {
+                objeto = (Ranking.Items)ser.Deserialize(reader);
+            }
             return objeto;
         }
 
