@@ -262,13 +262,15 @@ namespace ColorCols
         private void itemMenuRanking_Click(object sender, EventArgs e)
         {
             // Stopping the timer keeps the piece from falling while the modal ranking window is
-            // open.
+            // open. It runs again only if it was running, so a pause or a game over stays.
+            bool timerAtivo = this.tmJogo.Enabled;
             this.tmJogo.Stop();
 
             frmRanking rank = new frmRanking();
             rank.ShowDialog(this);
+            rank.Dispose();
 
-            this.tmJogo.Start();
+            this.tmJogo.Enabled = timerAtivo;
         }
         #endregion
 
@@ -596,7 +598,8 @@ namespace ColorCols
 
             Thread.Sleep(500);
             lbProximoNivel.Visible = false;
-            JogoAndamento = true;
+            // A pause pressed during the slide stopped the timer, and the game stays paused.
+            JogoAndamento = tmJogo.Enabled;
         }
 
         /// <summary>
@@ -633,7 +636,8 @@ namespace ColorCols
                     if (tecla == Keys.P)
                     {
                         // The timer's Enabled flag is the pause state, so the same key both pauses
-                        // and resumes.
+                        // and resumes. After game over the timer is stopped too, but the label keeps
+                        // the game-over text, so the key does not resume.
                         if (this.tmJogo.Enabled)
                         {
                             this.tmJogo.Stop();
@@ -649,10 +653,11 @@ namespace ColorCols
                                 som = null;
                             }
                         }
-                        else
+                        else if (this.lblGameOver.Text == "PAUSA")
                         {
                             this.tmJogo.Start();
-                            this.JogoAndamento = true;
+                            // Keys stay blocked while the level-up slide runs; its end sets the flag.
+                            this.JogoAndamento = !this.lbProximoNivel.Visible;
                             // Restores the label text to the game-over text, because the same
                             // label shows both the pause and the game-over message.
                             this.lblGameOver.Text = "GAME\r\nOVER";
@@ -998,6 +1003,7 @@ namespace ColorCols
 
                 frmRanking rank = new frmRanking();
                 rank.ShowDialog(this);
+                rank.Dispose();
             }
         }
 

@@ -212,6 +212,9 @@ namespace ColorCols.Tests
                 Assert.Null(Tela(jogo)[4, 2]);
                 Tecla(jogo, Keys.Left);
                 Assert.Equal(4, Peca(jogo)[0].Posicao.X);
+                // P does not resume a lost game, so no tick can end it again.
+                Tecla(jogo, Keys.P);
+                Assert.False(Campo<Timer>(jogo, "tmJogo").Enabled);
             }
         }
 
