@@ -343,17 +343,17 @@ namespace ColorCols
             this.proximaPeca.Add(peca0);
             // Converts the pixel location back to a grid cell. X is 84 / 21 = column 4, and Y is
             // idPeca * 21 / 21, so the three balls start in rows 0, 1 and 2 of one column.
-            this.proximaPecaDados.Add(new Peca(peca0.Name, new Point(peca0.Location.X / 21, peca0.Location.Y / 21), ObtemImagemDados(idImagem[0])));
+            this.proximaPecaDados.Add(new Peca(peca0.Name, new Point(peca0.Location.X / incremento, peca0.Location.Y / incremento), ObtemImagemDados(idImagem[0])));
             this.lblPrxPeca1.Image = peca0.BackgroundImage;
 
             PictureBox peca1 = this.ObtemItemPeca(1, idImagem[1]);
             this.proximaPeca.Add(peca1);
-            this.proximaPecaDados.Add(new Peca(peca1.Name, new Point(peca1.Location.X / 21, peca1.Location.Y / 21), ObtemImagemDados(idImagem[1])));
+            this.proximaPecaDados.Add(new Peca(peca1.Name, new Point(peca1.Location.X / incremento, peca1.Location.Y / incremento), ObtemImagemDados(idImagem[1])));
             this.lblPrxPeca2.Image = peca1.BackgroundImage;
                     
             PictureBox peca2 = this.ObtemItemPeca(2, idImagem[2]);
             this.proximaPeca.Add(peca2);
-            this.proximaPecaDados.Add(new Peca(peca2.Name, new Point(peca2.Location.X / 21, peca2.Location.Y / 21), ObtemImagemDados(idImagem[2])));
+            this.proximaPecaDados.Add(new Peca(peca2.Name, new Point(peca2.Location.X / incremento, peca2.Location.Y / incremento), ObtemImagemDados(idImagem[2])));
             this.lblPrxPeca3.Image = peca2.BackgroundImage;
         }
 
@@ -711,13 +711,13 @@ namespace ColorCols
         private void RenderizaPeca()
         {
             // Converts grid cells to pixels, for example column 4, row 2 becomes (84, 42).
-            peca[0].Location = new Point(this.pecaDados[0].Posicao.X * 21, this.pecaDados[0].Posicao.Y * 21);
+            peca[0].Location = new Point(this.pecaDados[0].Posicao.X * incremento, this.pecaDados[0].Posicao.Y * incremento);
             peca[0].Refresh();
 
-            peca[1].Location = new Point(this.pecaDados[1].Posicao.X * 21, this.pecaDados[1].Posicao.Y * 21);
+            peca[1].Location = new Point(this.pecaDados[1].Posicao.X * incremento, this.pecaDados[1].Posicao.Y * incremento);
             peca[1].Refresh();
 
-            peca[2].Location = new Point(this.pecaDados[2].Posicao.X * 21, this.pecaDados[2].Posicao.Y * 21);
+            peca[2].Location = new Point(this.pecaDados[2].Posicao.X * incremento, this.pecaDados[2].Posicao.Y * incremento);
             peca[2].Refresh();
         }
 
@@ -1540,7 +1540,7 @@ namespace ColorCols
                         {
                             Control controle = pnlJogo.Controls.Find(tela[colunas, linha].NomeControle, true)[0];
 
-                            controle.Location = new Point(tela[colunas, linha].Posicao.X * 21, tela[colunas, linha].Posicao.Y * 21);
+                            controle.Location = new Point(tela[colunas, linha].Posicao.X * incremento, tela[colunas, linha].Posicao.Y * incremento);
                             controle.Refresh();
                         }
                     }
