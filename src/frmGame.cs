@@ -1437,28 +1437,28 @@ namespace ColorCols
                 switch (peca.CorDaPeca)
                 {
                     case CorPeca.Vermelha:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaVermelhaMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaVermelhaMarcada;
                         break;
                     case CorPeca.Azul:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaAzulMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaAzulMarcada;
                         break;
                     case CorPeca.Amarela:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaAmarelaMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaAmarelaMarcada;
                         break;
                     case CorPeca.Laranja:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaLaranjaMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaLaranjaMarcada;
                         break;
                     case CorPeca.Verde:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaVerdeMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaVerdeMarcada;
                         break;
                     case CorPeca.Roxa:
-                        ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).BackgroundImage = global::ColorCols.Properties.Resources.BolaRoxaMarcada;
+                        pnlJogo.Controls.Find(peca.NomeControle, true)[0].BackgroundImage = global::ColorCols.Properties.Resources.BolaRoxaMarcada;
                         break;
                     default:
                         break;
                 }
 
-                ((PictureBox)pnlJogo.Controls.Find(peca.NomeControle, true)[0]).Update();
+                pnlJogo.Controls.Find(peca.NomeControle, true)[0].Update();
             }
         }
 
