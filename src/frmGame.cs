@@ -94,13 +94,13 @@ namespace ColorCols
         private class Level
         {
             private int pontos;
-            private int nivel;
+            private int intervalo;
             private string nivelDesc;
 
-            public Level(int pontos, int nivel, string nivelDesc)
+            public Level(int pontos, int intervalo, string nivelDesc)
             {
                 this.pontos = pontos;
-                this.nivel = nivel;
+                this.intervalo = intervalo;
                 this.nivelDesc = nivelDesc;
             }
 
@@ -110,10 +110,10 @@ namespace ColorCols
                 set { pontos = value; }
             }
 
-            public int Nivel
+            public int Intervalo
             {
-                get { return nivel; }
-                set { nivel = value; }
+                get { return intervalo; }
+                set { intervalo = value; }
             }
 
             public string NivelDesc
@@ -548,8 +548,7 @@ namespace ColorCols
             if (level != null)
             {
                 lblNivel.Text = level.NivelDesc;
-                // Level.Nivel holds the timer interval in milliseconds, not a level number.
-                tmJogo.Interval = level.Nivel;
+                tmJogo.Interval = level.Intervalo;
 
                 // The first match only records the level. The animation plays only when a later
                 // score moves into a different level.
@@ -557,7 +556,7 @@ namespace ColorCols
                 {
                     levelAtual = level;
                 }
-                else if (levelAtual.Nivel != level.Nivel)
+                else if (levelAtual.Intervalo != level.Intervalo)
                 {
                     this.PassaLevelAnimacao(level.NivelDesc);
                     levelAtual = level;
