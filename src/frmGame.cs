@@ -1219,9 +1219,9 @@ namespace ColorCols
             // the loop above.
             for (int linha = 1; linha < qtdLinhas; linha++)
             {
-                for (int colunas = qtdColunas - 1, cI = linha; (colunas >= 0 && cI < qtdLinhas); colunas--, cI++)
+                for (int colunas = qtdColunas - 1, lI = linha; (colunas >= 0 && lI < qtdLinhas); colunas--, lI++)
                 {
-                    pecaAtual = tela[colunas, cI];
+                    pecaAtual = tela[colunas, lI];
 
                     if (pecaAtual != null)
                     {
@@ -1337,13 +1337,12 @@ namespace ColorCols
             }
             pecaAnterior = null;
 
-            // Main diagonals starting on the left edge at rows 1 and below. Here the variable
-            // named colunas holds the row and cI holds the column.
+            // Main diagonals starting on the left edge at rows 1 and below.
             for (int linha = 1; linha < qtdLinhas; linha++)
             {
-                for (int colunas = linha, cI = 0; (colunas < qtdLinhas && cI < qtdColunas); colunas++, cI++)
+                for (int lI = linha, cI = 0; (lI < qtdLinhas && cI < qtdColunas); lI++, cI++)
                 {
-                    pecaAtual = tela[cI, colunas];
+                    pecaAtual = tela[cI, lI];
 
                     if (pecaAtual != null)
                     {
