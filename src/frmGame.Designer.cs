@@ -71,7 +71,7 @@ namespace ColorCols
             this.btnFechar.Size = new System.Drawing.Size(26, 24);
             this.btnFechar.TabIndex = 2;
             this.toolTip1.SetToolTip(this.btnFechar, "Fechar o Jogo");
-            this.btnFechar.Click += new System.EventHandler(this.panel2_Click);
+            this.btnFechar.Click += new System.EventHandler(this.btnFechar_Click);
             // 
             // lblInfPontos
             // 

@@ -281,7 +281,7 @@ namespace ColorCols
         }
         #endregion
 
-        private void panel2_Click(object sender, EventArgs e)
+        private void btnFechar_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Deseja realmente fechar o Jogo?", "Questão", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {

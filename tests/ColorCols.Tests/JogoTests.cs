@@ -280,12 +280,12 @@ namespace ColorCols.Tests
             {
                 using (Dialogos dialogos = new Dialogos(Dialogos.Responde(DialogResult.No)))
                 {
-                    Chama(jogo, "panel2_Click", jogo, EventArgs.Empty);
+                    Chama(jogo, "btnFechar_Click", jogo, EventArgs.Empty);
                     Assert.False(jogo.IsDisposed);
                 }
                 using (Dialogos dialogos = new Dialogos(Dialogos.Responde(DialogResult.Yes)))
                 {
-                    Chama(jogo, "panel2_Click", jogo, EventArgs.Empty);
+                    Chama(jogo, "btnFechar_Click", jogo, EventArgs.Empty);
                     Assert.True(jogo.IsDisposed);
                 }
             }
