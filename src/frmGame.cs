@@ -370,7 +370,7 @@ namespace ColorCols
             itemPeca.BackColor = System.Drawing.Color.Transparent;
             itemPeca.BackgroundImage = this.ObtemImagemRandomica(idImagem);
             itemPeca.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            itemPeca.Location = new Point(this.posicaoInicialX, incremento * idPeca); ;
+            itemPeca.Location = new Point(this.posicaoInicialX, incremento * idPeca);
             itemPeca.Name = "lblObjetoPecaJogo" + qtdPecas.ToString();
             qtdPecas++;
             itemPeca.Size = new Size(incremento, incremento);
